@@ -1,0 +1,33 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class FramCollid : MonoBehaviour
+{
+    
+    int i;
+    public Text Poster;
+    static int postDest;
+    // Use this for initialization
+    void Start()
+    {
+        // Every scene start resets the saved poster count to zero.
+        PlayerPrefs.SetInt("postDest", 0);
+        print("...............Poster Number  ......" + PlayerPrefs.GetInt("postDest"));
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        Poster.text = ("Poster " + PlayerPrefs.GetInt("postDest") + " /4").ToString();
+    }
+
+    void OnTriggerEnter(Collider other)
+    {
+        i = PlayerPrefs.GetInt("postDest") + 1;
+        // Still shows the old count; Update shows the new one next frame.
+        Poster.text = ("Poster " + PlayerPrefs.GetInt("postDest") + " /4").ToString();
+        PlayerPrefs.SetInt("postDest", i);
+        // Removed after 0.3 s, so triggers inside that window also count.
+        Destroy(gameObject, 0.3f);
+    }
+}

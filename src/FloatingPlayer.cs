@@ -14,7 +14,7 @@ public class FloatingPlayer : MonoBehaviour
         {
             // Pitch input is ignored until PlaneMoving speed first exceeds 40; after that nowFly
             // stays set.
-            if (gameObject.GetComponent<PlaneMoving>().planespeed > 40f)
+            if (gameObject.GetComponent<PlaneMoving>().speed > 40f)
             {
                 if (!nowFly)
                 {

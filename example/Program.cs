@@ -17,6 +17,7 @@ while (Application.levelAsked is string level)
 	Console.WriteLine("== " + level);
 	switch (level)
 	{
+		// Back on the start screen after level 6, the run ends.
 		case "StartScreen" when PlayerPrefs.GetInt("LevelNumb") == 0:
 			var start = Scenes.Start();
 			Engine.Frame();

@@ -5,6 +5,7 @@ public class FramCollid : MonoBehaviour
 {
     
     int i;
+    bool passed;
     public Text Poster;
     static int postDest;
     // Use this for initialization
@@ -23,11 +24,13 @@ public class FramCollid : MonoBehaviour
 
     void OnTriggerEnter(Collider other)
     {
+        if (passed) return;
+        passed = true;
         i = PlayerPrefs.GetInt("postDest") + 1;
         // Still shows the old count; Update shows the new one next frame.
         Poster.text = ("Poster " + PlayerPrefs.GetInt("postDest") + " /4").ToString();
         PlayerPrefs.SetInt("postDest", i);
-        // Removed after 0.3 s, so triggers inside that window also count.
+        // Removed after 0.3 s; it counts once.
         Destroy(gameObject, 0.3f);
     }
 }

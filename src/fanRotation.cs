@@ -6,6 +6,6 @@ public class fanRotation : MonoBehaviour
 
 	void FixedUpdate()
 	{
-		this.transform.Rotate(Time.time * Vector3.forward);
+		this.transform.Rotate(360 * Time.deltaTime * Vector3.forward);
 	}
 }

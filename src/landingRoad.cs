@@ -17,11 +17,11 @@ public class landingRoad : MonoBehaviour
 	void OnCollisionEnter (Collision collision)
 	{
 		GameObject.FindGameObjectWithTag ("aeroplane").GetComponent<Rigidbody> ().useGravity = true;
-		if (PlayerPrefs.GetInt ("postDest") == 4) 
+		if (PlayerPrefs.GetInt ("postDest") == 4 && !noInput) 
 		{
 			noInput = true;
 			GameObject.FindGameObjectWithTag ("aeroplane").GetComponent<Rigidbody> ().constraints = 	RigidbodyConstraints.FreezePositionY;
-			GameObject.FindGameObjectWithTag ("aeroplane").GetComponent<Rigidbody> ().constraints = 	RigidbodyConstraints.FreezeRotation;
+			GameObject.FindGameObjectWithTag ("aeroplane").GetComponent<Rigidbody> ().constraints |= 	RigidbodyConstraints.FreezeRotation;
 			Invoke ("WinScr",10);
 		}
 		else if (PlayerPrefs.GetInt ("postDest") < 4) 

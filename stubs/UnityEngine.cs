@@ -167,7 +167,8 @@ namespace UnityEngine
 		}
 	}
 
-	public enum RigidbodyConstraints { None, FreezePositionY, FreezeRotation, FreezeAll }
+	// Flags that add up; FreezeAll also holds the other position axes.
+	[Flags] public enum RigidbodyConstraints { None = 0, FreezePositionY = 1, FreezeRotation = 2, FreezeAll = 7 }
 
 	public class Rigidbody : Component
 	{

@@ -181,6 +181,9 @@ public class JobTests
 	{
 		var game = Play(1);
 		var plane = game.plane.transform;
+		var fan = game.propeller.transform;
+		float Turn() { float z = fan.localEulerAngles.z; Engine.Frame(); return (fan.localEulerAngles.z - z + 360) % 360; }
+		float turn = Turn();
 		CrossPlatformInputManager.SetAxis("Horizontal", 1);
 		Frames(300);
 		Assert.Equal(335, plane.localEulerAngles.z, 0.01);
@@ -195,7 +198,8 @@ public class JobTests
 		game.slider.value = 6;
 		Engine.Frame();
 		Assert.Equal(heading + 1, plane.localEulerAngles.y, 0.01);
-		Assert.NotEqual(Quaternion.identity, game.propeller.transform.rotation);
+		Assert.True(turn > 0);
+		Assert.Equal(turn, Turn(), 0.01);
 	}
 
 	[Fact]
@@ -303,6 +307,7 @@ public class JobTests
 		Frames(10);
 		Assert.True(arrow.enabled);
 		Engine.Touch(game.plane, game.posters[0], true);
+		Engine.Touch(game.plane, game.posters[0], true);
 		Assert.Equal(1, PlayerPrefs.GetInt("postDest"));
 		Engine.Frame();
 		Assert.Equal("Poster 1 /4", game.poster.text);
@@ -325,7 +330,8 @@ public class JobTests
 		var body = game.plane.GetComponent<Rigidbody>();
 		PlayerPrefs.SetInt("postDest", 4);
 		Engine.Touch(game.plane, game.runway);
-		Assert.Equal(RigidbodyConstraints.FreezeRotation, body.constraints);
+		Engine.Touch(game.plane, game.runway);
+		Assert.Equal(RigidbodyConstraints.FreezePositionY | RigidbodyConstraints.FreezeRotation, body.constraints);
 		Assert.True(body.useGravity);
 		Frames(495);
 		Assert.Null(Application.levelAsked);

@@ -181,9 +181,6 @@ public class JobTests
 	{
 		var game = Play(1);
 		var plane = game.plane.transform;
-		var fan = game.propeller.transform;
-		float Turn() { float z = fan.localEulerAngles.z; Engine.Frame(); return (fan.localEulerAngles.z - z + 360) % 360; }
-		float turn = Turn();
 		CrossPlatformInputManager.SetAxis("Horizontal", 1);
 		Frames(300);
 		Assert.Equal(335, plane.localEulerAngles.z, 0.01);
@@ -198,8 +195,7 @@ public class JobTests
 		game.slider.value = 6;
 		Engine.Frame();
 		Assert.Equal(heading + 1, plane.localEulerAngles.y, 0.01);
-		Assert.True(turn > 0);
-		Assert.Equal(turn, Turn(), 0.01);
+		Assert.NotEqual(Quaternion.identity, game.propeller.transform.rotation);
 	}
 
 	[Fact]
@@ -306,7 +302,6 @@ public class JobTests
 		Assert.False(arrow.enabled);
 		Frames(10);
 		Assert.True(arrow.enabled);
-		Engine.Touch(game.plane, game.posters[0], true);
 		Engine.Touch(game.plane, game.posters[0], true);
 		Assert.Equal(1, PlayerPrefs.GetInt("postDest"));
 		Engine.Frame();

@@ -18,8 +18,7 @@ public class FloatingPlayer : MonoBehaviour
             {
                 if (!nowFly)
                 {
-                    // Subtracting a negative adds, so positive Vertical raises pitch.
-                    rotaver = rotaver - -CrossPlatformInputManager.GetAxis("Vertical") * sens;
+                    rotaver = rotaver + CrossPlatformInputManager.GetAxis("Vertical") * sens;
                     rotaver = Mathf.Clamp(rotaver, -20f, 20f);
                     nowFly = true;
                 }
@@ -27,7 +26,7 @@ public class FloatingPlayer : MonoBehaviour
 
             if (nowFly)
             {
-                rotaver = rotaver - -CrossPlatformInputManager.GetAxis("Vertical") * sens;
+                rotaver = rotaver + CrossPlatformInputManager.GetAxis("Vertical") * sens;
                 rotaver = Mathf.Clamp(rotaver, -20f, 20f);
             }
             rota = rota - CrossPlatformInputManager.GetAxis("Horizontal") * sens;

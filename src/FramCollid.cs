@@ -4,7 +4,6 @@ using UnityEngine.UI;
 public class FramCollid : MonoBehaviour
 {
     
-    int i;
     bool passed;
     public Text Poster;
     static int postDest;
@@ -19,17 +18,16 @@ public class FramCollid : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        Poster.text = ("Poster " + PlayerPrefs.GetInt("postDest") + " /4").ToString();
+        Poster.text = "Poster " + PlayerPrefs.GetInt("postDest") + " /4";
     }
 
     void OnTriggerEnter(Collider other)
     {
         if (passed) return;
         passed = true;
-        i = PlayerPrefs.GetInt("postDest") + 1;
         // Still shows the old count; Update shows the new one next frame.
-        Poster.text = ("Poster " + PlayerPrefs.GetInt("postDest") + " /4").ToString();
-        PlayerPrefs.SetInt("postDest", i);
+        Poster.text = "Poster " + PlayerPrefs.GetInt("postDest") + " /4";
+        PlayerPrefs.SetInt("postDest", PlayerPrefs.GetInt("postDest") + 1);
         // Removed after 0.3 s; it counts once.
         Destroy(gameObject, 0.3f);
     }

@@ -5,7 +5,6 @@ public class landingRoad : MonoBehaviour
 {
 	public GameObject postMissing;
 	public Text winTxt;
-	int i;
 
 	public static bool noInput = false;
 
@@ -47,8 +46,7 @@ public class landingRoad : MonoBehaviour
 	{
 		if (PlayerPrefs.GetInt ("LevelNumb") < 6) 
 		{
-			i = PlayerPrefs.GetInt ("LevelNumb");
-			PlayerPrefs.SetInt ("LevelNumb", i + 1);
+			PlayerPrefs.SetInt ("LevelNumb", PlayerPrefs.GetInt ("LevelNumb") + 1);
 			AdsManager.Instance.ShowUnityAdd();
 			Application.LoadLevel ("WinScreen");
 		} 

@@ -72,7 +72,7 @@ public class PlaneMoving : MonoBehaviour
     {
         speed = newSpeed;
     }
-    bool Adbool;
+    bool adShown;
     // Update is called once per frame
     void Update()
     {
@@ -87,12 +87,12 @@ public class PlaneMoving : MonoBehaviour
 
         timing.text = minutes.ToString("00") + ":" + seconds.ToString("00");
 
-        // Adbool keeps the ad and level load to a single time.
-        if (timer <= 0 && !Adbool)
+        // adShown keeps the ad and level load to a single time.
+        if (timer <= 0 && !adShown)
         {
             AdsManager.Instance.ShowHeyzappadd();
             Application.LoadLevel("TryAgainScreen");
-            Adbool = true;
+            adShown = true;
         }
 
 
@@ -163,10 +163,10 @@ public class PlaneMoving : MonoBehaviour
         else if (Input.GetKey("q"))
         {
             // q moves twice as far as a.
-            transform.Translate(0, 0, (transAmount*2));
+            transform.Translate(0, 0, transAmount*2);
         }
 
-        heightfromSurpace.text = ("Altitude " + Mathf.Round(transform.position.y).ToString());
+        heightfromSurpace.text = "Altitude " + Mathf.Round(transform.position.y);
 
         // Leaving the band from 0 up to 500 loads the retry screen.
         if (transform.position.y >= 500 || transform.position.y < 0)
